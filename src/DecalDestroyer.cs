@@ -1,0 +1,19 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class DecalDestroyer : MonoBehaviour
+{
+    public float lifeTime = 5;
+
+    /// <summary>
+    /// Start runs as a coroutine, so the object removes itself lifeTime seconds after it first
+    /// becomes active.
+    /// </summary>
+    IEnumerator Start()
+    {
+        yield return new WaitForSeconds(lifeTime);
+
+        Destroy(gameObject);
+    }
+}
