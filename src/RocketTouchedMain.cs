@@ -17,7 +17,7 @@ public class RocketTouchedMain : MonoBehaviour
     /// <summary>
     /// Takes 25 health when the Player touches this object.
     /// </summary>
-    private void OnCollisionEnter2D(Collider2D collision)
+    private void OnCollisionEnter2D(Collision2D collision)
     {
         if(collision.gameObject.tag == "Player")
         {
