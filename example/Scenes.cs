@@ -116,11 +116,11 @@ public static class Scenes
             rocket.AddComponent<RocketTouchedMain>();
         }
 
-        GameObject Item(string tag)
+        GameObject Item(string name, string tag)
         {
-            var item = Box(Make(tag, active: false, tag: tag), 1, 1);
+            var item = Box(Make(name, active: false, tag: tag), 1, 1);
             item.AddComponent<RocketTranslateScript>();
-            var spawner = Make(tag + "Spawner", 4.5f, 12, active: false);
+            var spawner = Make(name + "Spawner", 4.5f, 12, active: false);
             var items = spawner.AddComponent<ItemSpawner>();
             items.Item = item;
             items.rate = 30;
@@ -179,10 +179,10 @@ public static class Scenes
         score.CurrentScoreText = Label("ScoreText", "0");
         score.BestScoreText = Label("BestText", "");
         score.NewWaveTextObject = Label("NewWaveText", "New wave").gameObject;
-        score.RepairSpawner = Item("RepairItem");
-        score.BoostSpawner = Item("BoostItem");
-        score.RocketSpawner = Item("RocketItem");
-        score.ReinforcementSpawner = Item("Reinforcement");
+        score.RepairSpawner = Item("RepairItem", "RepairItem");
+        score.BoostSpawner = Item("BoostItem", "BoostItem");
+        score.RocketSpawner = Item("RocketItem", "RocketItem");
+        score.ReinforcementSpawner = Item("ReinforcementItem", "Reinforcement");
         var enemies = new[] { bomber, jet1, jet2 };
         score.Wave = Enumerable.Range(0, 11).Select(i =>
         {

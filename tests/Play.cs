@@ -14,7 +14,7 @@ public abstract class Play
     {
         PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
         AllScoreScript.Score = 0;
-        MainFighterScript.BoostedEngine = MainFighterScript.RocketEnemyTouched = MainFighterScript.ReinforcementReady = false;
+        MainFighterScript.BoostedEngine = MainFighterScript.RocketExploded = MainFighterScript.RocketEnemyTouched = MainFighterScript.ReinforcementReady = false;
         Input.held.Clear();
         Input.touchCount = 0;
         Application.platform = RuntimePlatform.LinuxPlayer;
