@@ -67,7 +67,9 @@ public class GameTests : Play
         Do("wait 1.5");
         Assert.True(target);
         Hit(target);
-        Do("wait 1.1");
+        Do("wait 0.04");
+        Assert.True(Shown("DestroyEffect"));
+        Do("wait 1");
         Assert.False(target);
         Assert.Equal(hits * points, AllScoreScript.Score);
     }
@@ -188,8 +190,11 @@ public class GameTests : Play
     [Fact]
     public void PauseMenuFreezesOffersResumeVolumeMainMenuAndQuit()
     {
+        var bomber = Spawn("Bomber", 0, 8);
         Assert.Contains("interstitial shown", Do("click Pause"));
         Assert.Equal(0, Time.timeScale);
+        Do("wait 0.5");
+        Assert.Equal(8f, bomber.transform.position.y);
         Assert.True(Shown("Resume") && Shown("MainMenu") && Shown("Quit") && Shown("VolumeOff"));
         Assert.False(Shown("VolumeOn") || Shown("Restart"));
         Do("click VolumeOff");
