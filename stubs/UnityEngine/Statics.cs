@@ -12,7 +12,7 @@ namespace UnityEngine
         /// <summary>The frame time scaled by timeScale, so 0 while the game is paused.</summary>
         public static float deltaTime { get; internal set; }
         public static float smoothDeltaTime => deltaTime;
-        public static float fixedDeltaTime => Engine.FrameTime;
+        public static float fixedDeltaTime => (float)Engine.FrameTime;
         public static float timeScale { get; set; } = 1;
     }
 
