@@ -70,7 +70,7 @@ public static class Host
         SpriteRenderer s when s.color != new Color(1, 1, 1, 1) => " color " + s.color,
         Renderer r when r.material.ToString() != "" => " " + r.material,
         AudioSource a => " pitch " + a.pitch,
-        Rigidbody2D b => " velocity " + b.velocity,
+        Rigidbody2D b when b.velocity.x != 0 || b.velocity.y != 0 => " velocity " + b.velocity,
         Rigidbody b => " spin " + b.angularVelocity,
         ParticleSystem p => p.isPlaying ? " playing" : " stopped",
         _ => "",
