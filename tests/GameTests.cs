@@ -12,7 +12,7 @@ public class GameTests : Play
         Assert.Equal(4.5f, Jet.transform.position.x, 3);
         Assert.Equal(-7f, Jet.transform.position.y, 3);
         Application.platform = RuntimePlatform.Android;
-        Do("touch 72 500", "wait 0.1", "untouch", "wait 0.1");
+        Do("touch 72 500", "wait 0.1");
         Assert.Equal(-4.5f, Jet.transform.position.x, 3);
     }
 
