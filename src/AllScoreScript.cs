@@ -58,7 +58,9 @@ public class AllScoreScript : MonoBehaviour
 
     void updateScore()
     {
-        CurrentScoreText.text = Score.ToString();
+        // The score text is destroyed on death, so it is only written while it is there.
+        if (CurrentScoreText)
+            CurrentScoreText.text = Score.ToString();
         // This runs every physics step. While Score equals or leads the best, the best score is
         // written to PlayerPrefs on each step.
         if (Score >= BestScore)
@@ -90,61 +92,61 @@ public class AllScoreScript : MonoBehaviour
         if(Score >= 750 && Score < 1500 )
         {
             Wave[1].SetActive(true);
-            NewWaveTexts[0].SetActive(true);
+            if (NewWaveTexts[0]) NewWaveTexts[0].SetActive(true);
             Destroy(NewWaveTexts[0], 3.5f);
         }
         if(Score >= 1500 && Score < 2500)
         {
             Wave[2].SetActive(true);
-            NewWaveTexts[1].SetActive(true);
+            if (NewWaveTexts[1]) NewWaveTexts[1].SetActive(true);
             Destroy(NewWaveTexts[1], 3.5f);
         }
         if(Score >= 2500 && Score < 3750)
         {
             Wave[3].SetActive(true);
-            NewWaveTexts[2].SetActive(true);
+            if (NewWaveTexts[2]) NewWaveTexts[2].SetActive(true);
             Destroy(NewWaveTexts[2], 3.5f);
         }
         if(Score >= 3750 && Score < 5000)
         {
             Wave[4].SetActive(true);
-            NewWaveTexts[3].SetActive(true);
+            if (NewWaveTexts[3]) NewWaveTexts[3].SetActive(true);
             Destroy(NewWaveTexts[3], 3.5f);
         }
         if(Score >= 5000 && Score < 7000)
         {
             Wave[5].SetActive(true);
-            NewWaveTexts[4].SetActive(true);
+            if (NewWaveTexts[4]) NewWaveTexts[4].SetActive(true);
             Destroy(NewWaveTexts[4], 3.5f);
         }
         if (Score >= 7000 && Score < 8000)
         {
             Wave[6].SetActive(true);
-            NewWaveTexts[5].SetActive(true);
+            if (NewWaveTexts[5]) NewWaveTexts[5].SetActive(true);
             Destroy(NewWaveTexts[5], 3.5f);
         }
         if (Score >= 8000 && Score < 10000)
         {
             Wave[7].SetActive(true);
-            NewWaveTexts[6].SetActive(true);
+            if (NewWaveTexts[6]) NewWaveTexts[6].SetActive(true);
             Destroy(NewWaveTexts[6], 3.5f);
         }
         if (Score >= 10000 && Score < 12000)
         {
             Wave[8].SetActive(true);
-            NewWaveTexts[7].SetActive(true);
+            if (NewWaveTexts[7]) NewWaveTexts[7].SetActive(true);
             Destroy(NewWaveTexts[7], 3.5f);
         }
         if (Score >= 12000 && Score < 14000)
         {
             Wave[9].SetActive(true);
-            NewWaveTexts[8].SetActive(true);
+            if (NewWaveTexts[8]) NewWaveTexts[8].SetActive(true);
             Destroy(NewWaveTexts[8], 3.5f);
         }
         if (Score >= 14000 && Score < 16000)
         {
             Wave[10].SetActive(true);
-            NewWaveTexts[9].SetActive(true);
+            if (NewWaveTexts[9]) NewWaveTexts[9].SetActive(true);
             Destroy(NewWaveTexts[9], 3.5f);
         }
     }

@@ -12,6 +12,7 @@ public class BomberEnemyScript : MonoBehaviour
     Collider2D BomberCol;
     Animator BomberDestAnim;
     int BulletToDestroy;
+    bool DestroyStarted;
     public GameObject[] BulletTouchEffects;
     public GameObject BomberDestroyEffect;
     public GameObject PointEffectsAnim;
@@ -59,9 +60,11 @@ public class BomberEnemyScript : MonoBehaviour
             Destroy(gameObject, 1);
         }
 
-        // These are player-wide flags, so every bomber on screen reacts to them at once.
-        if (MainFighterScript.RocketExploded == true || MainFighterScript.ReinforcementReady == true)
+        // These are player-wide flags, so every bomber on screen reacts to them at once, but each
+        // bomber starts its destroy only once.
+        if ((MainFighterScript.RocketExploded == true || MainFighterScript.ReinforcementReady == true) && !DestroyStarted)
         {
+            DestroyStarted = true;
             StartCoroutine("WaitForDestroyRocketExplode");
         }
     }

@@ -34,9 +34,9 @@ public class Jet1Script : MonoBehaviour
     {
         // Descends by 5, or by 17 with the boosted engine.
         if (MainFighterScript.BoostedEngine == false)
-            transform.Translate(new Vector2(0, -5) * Time.fixedDeltaTime);
+            transform.Translate(new Vector2(0, -5) * Time.deltaTime);
         else
-            transform.Translate(new Vector2(0, -17) * Time.fixedDeltaTime);
+            transform.Translate(new Vector2(0, -17) * Time.deltaTime);
     }
     void Jet1DestReady()
     {

@@ -12,6 +12,7 @@ public class Jet2Script : MonoBehaviour
     Collider2D Jet2Col;
     Animator Jet2DestAnim;
     int BulletToDestroy;
+    bool ReinDestroyStarted;
     /// <summary>
     /// Negative values move the jet down. When boosted the speed is JetEnemySpeed - 9, so -6
     /// becomes -15.
@@ -59,6 +60,7 @@ public class Jet2Script : MonoBehaviour
             {
                 Destroy(EnemyRocketLaunch[i]);
             }
+            MainFighterScript.RocketEnemyTouched = false;
         }
         
     }
@@ -77,9 +79,10 @@ public class Jet2Script : MonoBehaviour
             Jet2DestAnim.SetTrigger("Jet1Destroy");
            
         }
-        // A reinforcement kill takes effect after 1.5 s and awards 5 points.
-        if(MainFighterScript.ReinforcementReady == true)
+        // A reinforcement kill takes effect after 1.5 s and awards 5 points, once.
+        if(MainFighterScript.ReinforcementReady == true && !ReinDestroyStarted)
         {
+            ReinDestroyStarted = true;
             StartCoroutine("WaitForReinDestroyRocketExplode");
         }
         

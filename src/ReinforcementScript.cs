@@ -6,6 +6,7 @@ using UnityEngine;
 public class ReinforcementScript : MonoBehaviour
 {
     public GameObject[] RocketsLaunch;
+    bool RocketsLaunched;
     // Start is called before the first frame update
     void Start()
     {
@@ -22,8 +23,9 @@ public class ReinforcementScript : MonoBehaviour
 
     private void RocketsToGo()
     {
-        if (MainFighterScript.ReinforcementReady)
+        if (MainFighterScript.ReinforcementReady && !RocketsLaunched)
         {
+            RocketsLaunched = true;
             StartCoroutine("WaitForRocketLaunch");
         }
     }
@@ -39,8 +41,6 @@ public class ReinforcementScript : MonoBehaviour
             RocketsLaunch[i].SetActive(true);
         }
         yield return new WaitForSeconds(2);
-        // Every coroutine started while the flag is true adds 475, so the total bonus grows with
-        // the frame count.
         AllScoreScript.Score += 475;
 
     }

@@ -11,7 +11,7 @@ public class RocketTranslateScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Moves down 10 × fixedDeltaTime every frame; that is 0.2 units at the default 0.02 step.
-        transform.Translate(new Vector2(0, -10) * Time.fixedDeltaTime);
+        // Moves down 10 units a second.
+        transform.Translate(new Vector2(0, -10) * Time.deltaTime);
     }
 }

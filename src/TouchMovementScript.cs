@@ -30,7 +30,8 @@ public class TouchMovementScript : MonoBehaviour
             if (Application.platform == RuntimePlatform.Android)
             {
                 //Touch Movements
-                Pos = Camera.main.ScreenToWorldPoint(new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y * 0, 1f));
+                if (Input.touchCount > 0)
+                    Pos = Camera.main.ScreenToWorldPoint(new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y * 0, 1f));
             }
             else
             {

@@ -14,6 +14,10 @@ public class GameTests : Play
         Application.platform = RuntimePlatform.Android;
         Do("touch 72 500", "wait 0.1");
         Assert.Equal(-4.5f, Jet.transform.position.x, 3);
+        MainFighterScript.BoostedEngine = true;
+        Do("untouch", "wait 0.1");
+        Assert.Equal(-4.5f, Jet.transform.position.x, 3);
+        Assert.True(Shown("BoostEffect"));
     }
 
     [Fact]
@@ -99,9 +103,11 @@ public class GameTests : Play
         Assert.True(GameObject.Find("EnemyRocket1").transform.position.y < jet2.transform.position.y);
         Spawn("EnemyRocket1", Jet.transform.position.x, -7);
         Do("wait 0.1");
-        Assert.True(MainFighterScript.RocketEnemyTouched);
         Assert.Equal(50, MainFighterHealthScript.Health);
         Assert.Equal(1, Engine.Objects.Count(o => o.tag == "EnemyRocket" && o.activeInHierarchy));
+        Spawn("Jet2", -3, 16);
+        Do("wait 0.5");
+        Assert.Equal(6, Engine.Objects.Count(o => o.tag == "EnemyRocket" && o.activeInHierarchy));
     }
 
     [Fact]
@@ -190,11 +196,11 @@ public class GameTests : Play
     [Fact]
     public void PauseMenuFreezesOffersResumeVolumeMainMenuAndQuit()
     {
-        var bomber = Spawn("Bomber", 0, 8);
+        var enemies = new[] { Spawn("Bomber", 0, 8), Spawn("Jet1", 3, 8), Spawn("BoostItem", -3, 8) };
         Assert.Contains("interstitial shown", Do("click Pause"));
         Assert.Equal(0, Time.timeScale);
         Do("wait 0.5");
-        Assert.Equal(8f, bomber.transform.position.y);
+        Assert.All(enemies, enemy => Assert.Equal(8f, enemy.transform.position.y));
         Assert.True(Shown("Resume") && Shown("MainMenu") && Shown("Quit") && Shown("VolumeOff"));
         Assert.False(Shown("VolumeOn") || Shown("Restart"));
         Do("click VolumeOff");
@@ -241,7 +247,7 @@ public class GameTests : Play
         Assert.Equal("3", TextOf("RocketCount"));
         Do("wait 1.5");
         Assert.False(bomber);
-        Assert.True(AllScoreScript.Score >= 2);
+        Assert.Equal(2, AllScoreScript.Score);
         Do("click Rocket", "click Rocket", "click Rocket", "wait 0.1");
         Assert.Equal("0", TextOf("RocketCount"));
         Assert.False(Shown("Rocket") || Shown("Rocket4"));
@@ -266,7 +272,8 @@ public class GameTests : Play
         Assert.False(MainFighterScript.ReinforcementReady);
         Do("wait 1");
         Assert.False(Shown("ReinforcementFlight(Clone)"));
-        Assert.True(AllScoreScript.Score > 475);
+        // The bonus once, the Jet2 and two bombers (this one and the first wave's) once each.
+        Assert.Equal(475 + 5 + 2 * 2, AllScoreScript.Score);
     }
 
     [Fact]

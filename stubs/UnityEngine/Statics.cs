@@ -43,11 +43,11 @@ namespace UnityEngine
         public static Vector3 mousePosition;
         public static int touchCount;
 
-        /// <summary>The finger; after it is lifted it keeps its last place.</summary>
+        /// <summary>The finger, read only while it is down.</summary>
         public static readonly Touch[] touches = new Touch[1];
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
-        public static Touch GetTouch(int index) => touches[index];
+        public static Touch GetTouch(int index) => index < touchCount ? touches[index] : throw new ArgumentException("Index out of bounds.");
 
         /// <summary>"Horizontal" is -1, 0 or 1 from the left and right arrows.</summary>
         public static float GetAxis(string axisName)
