@@ -25,7 +25,7 @@ public class MapMovementScript : MonoBehaviour
         if(collision.gameObject.tag == "MapDestroyer")
         {
             // The copy carries this script and its BackVector reference, so the loop continues.
-            Instantiate(gameObject, BackVector.transform.position, Quaternion.Euler(0, 0, 0));
+            Instantiate(gameObject, BackVector.transform.position, Quaternion.identity);
             Destroy(gameObject);
         }
     }

@@ -25,12 +25,10 @@ namespace UnityEngine
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", x, y, z);
     }
 
-    /// <summary>Rotations are not applied here; Euler keeps the angles it was given.</summary>
+    /// <summary>Rotations are not applied here.</summary>
     public struct Quaternion
     {
-        public Vector3 eulerAngles;
         public static Quaternion identity => default;
-        public static Quaternion Euler(float x, float y, float z) => new Quaternion { eulerAngles = new Vector3(x, y, z) };
     }
 
     public record struct Color(float r, float g, float b, float a)
