@@ -42,7 +42,7 @@ public class UIscript : MonoBehaviour
         if (PlayGamesPlatform.Instance.localUser.authenticated)
         {
                  // Reports the best score every frame while signed in.
-                 PlayGamesPlatform.Instance.ReportScore(System.Convert.ToInt64(PlayerPrefs.GetInt("BestScore")), "LEADERBOARD_ID_PLACEHOLDER", (bool success) =>
+                 PlayGamesPlatform.Instance.ReportScore(PlayerPrefs.GetInt("BestScore"), "LEADERBOARD_ID_PLACEHOLDER", (bool success) =>
                  {
                      Debug.Log("Leaderboard update success: " + success);
                  });
