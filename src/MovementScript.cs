@@ -25,7 +25,7 @@ public class MovementScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        RunALgorythm();
+        RunByTouch();
     }
 
     void FixedUpdate()
@@ -42,7 +42,7 @@ public class MovementScript : MonoBehaviour
     }
 
 
-    private void RunALgorythm()
+    private void RunByTouch()
     {
         for (int i = 0; i < Input.touchCount; i++)
         {
