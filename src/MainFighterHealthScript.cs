@@ -68,7 +68,7 @@ public class MainFighterHealthScript : MonoBehaviour
     private void OnTriggerEnter2D(Collider2D collision)
     {
         //Damage Take Collider
-        if (collision.GetComponent<Collider2D>().gameObject.layer == LayerMask.NameToLayer("Enemy"))
+        if (collision.gameObject.layer == LayerMask.NameToLayer("Enemy"))
         {
             // No floor is applied, so health can go below zero; the checks below use <= for that
             // reason.
