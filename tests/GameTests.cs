@@ -196,11 +196,11 @@ public class GameTests : Play
     [Fact]
     public void PauseMenuFreezesOffersResumeVolumeMainMenuAndQuit()
     {
-        var enemies = new[] { Spawn("Bomber", 0, 8), Spawn("Jet1", 3, 8), Spawn("BoostItem", -3, 8) };
+        var falling = new[] { Spawn("Bomber", 0, 8), Spawn("Jet1", 3, 8), Spawn("BoostItem", -3, 8) };
         Assert.Contains("interstitial shown", Do("click Pause"));
         Assert.Equal(0, Time.timeScale);
         Do("wait 0.5");
-        Assert.All(enemies, enemy => Assert.Equal(8f, enemy.transform.position.y));
+        Assert.All(falling, o => Assert.Equal(8f, o.transform.position.y));
         Assert.True(Shown("Resume") && Shown("MainMenu") && Shown("Quit") && Shown("VolumeOff"));
         Assert.False(Shown("VolumeOn") || Shown("Restart"));
         Do("click VolumeOff");
